@@ -104,7 +104,7 @@ namespace ProConOS_eCLR
 			UTMATNING__40 = __temp_1; // UTMATNING/Task_utmatning
 			if(UTMATNING__40) // UTMATNING/Task_utmatning
 			{
-				ResGlobalVars.UTM_STEG_NR = (short)0; // UTMATNING/Task_utmatning
+				ResGlobalVars.UTM_STEG_NR = 0; // UTMATNING/Task_utmatning
 			}
 			#endregion UTM_STEG_RESET /* RESET */
 
@@ -133,7 +133,7 @@ namespace ProConOS_eCLR
 			UTMATNING__44 = __temp_8; // UTMATNING/Task_utmatning
 			if(UTMATNING__44) // UTMATNING/Task_utmatning
 			{
-				ResGlobalVars.UTM_STEG_NR = (short)1; // UTMATNING/Task_utmatning
+				ResGlobalVars.UTM_STEG_NR = 1; // UTMATNING/Task_utmatning
 			}
 			// The timer runs only while step 1 holds and IP_2 is true; if either drops, the timer
 			// restarts from zero.
@@ -157,7 +157,7 @@ namespace ProConOS_eCLR
 			#endregion __temp_9 /* END INITIALIZE_RESETABLE_BUILD_VARIABLES */
 			if(STEG2_TON.Q) // UTMATNING/Task_utmatning
 			{
-				ResGlobalVars.UTM_STEG_NR = (short)2; // UTMATNING/Task_utmatning
+				ResGlobalVars.UTM_STEG_NR = 2; // UTMATNING/Task_utmatning
 			}
 			// The sequence ends only from step 2, when IP_1 trips; UTM_STEG_STARTAD is then
 			// cleared so a new start is possible.
@@ -176,7 +176,7 @@ namespace ProConOS_eCLR
 			// The step number stays at 2 after the sequence ends; only a reset returns it to 0.
 			if(UTMATNING__110) // UTMATNING/Task_utmatning
 			{
-				ResGlobalVars.UTM_STEG_NR = (short)2; // UTMATNING/Task_utmatning
+				ResGlobalVars.UTM_STEG_NR = 2; // UTMATNING/Task_utmatning
 			}
 			#endregion BODY /* BODY */
 		}
